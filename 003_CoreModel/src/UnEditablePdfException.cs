@@ -1,0 +1,24 @@
+using System;
+using System.Collections.Immutable;
+using System.Diagnostics.CodeAnalysis;
+using System.Runtime.Serialization;
+using static System.Diagnostics.Contracts.Contract;
+using Core.Model;
+
+namespace Core.Model
+{
+    [Serializable]
+    public class UnEditablePdfException : Exception
+    {
+        public UnEditablePdfException() { }
+
+        /// <summary>
+        /// Deserialization calls this constructor; without it, restoring a serialized instance of
+        /// this exception fails.
+        /// </summary>
+        protected UnEditablePdfException(
+            SerializationInfo info,
+            StreamingContext context)
+            : base(info, context) { }
+    }
+}
