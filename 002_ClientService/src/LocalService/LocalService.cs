@@ -1,38 +1,16 @@
-using Client.Basic.MessageCheck;
-using Client.Common.ApiServices;
 using Client.Common.Base;
 using Client.Common.Config;
 using Client.Common.File;
 using Client.Common.ViewModel;
-using Core.ClientService.Client;
-using Core.ClientService.Client.Interface;
-using Core.ClientService.DataContract;
-using Core.ClientService.Model.Config;
-using Core.ClientService.Model.Task;
-using Core.ClientService.Model.User;
 using Client.EntityModels.Login;
 using Client.EntityModels.Menu;
-using Client.EntityModels.Project;
-using Client.EntityModels.Task;
-using Client.EntityModels.UserMsg;
-using Client.EntityModels.Win;
-using Client.Lib.Log;
 using Client.Mapper;
-using Client.MapModels;
-using Client.MapModels.Task;
-using Client.Service.Model;
 using Client.Service.StaticService;
 using Client.VModels.Local;
-using Prism.Services;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
-using System.ServiceModel;
-using System.Windows;
-using MessageModel = Client.EntityModels.UserMsg.MessageModel;
-using ProjectModel = Client.EntityModels.Project.ProjectModel;
-using ResultModel = Client.EntityModels.UserMsg.ResultModel;
 
 namespace Client.Service.LocalService {
     /// <summary>
@@ -398,6 +376,20 @@ namespace Client.Service.LocalService {
             // Like the personal builder, this resets CurrentMenus to just these top entries.
             StaticService.StaticService.Current.CurrentMenus = main.Select(t => MenuInfoMapper.MapEntityToVModel(t)).ToList();
             return main;
+        }
+
+        /// <summary>
+        /// 获取主菜单：个人版带双语子菜单，集合版带设置子菜单
+        /// </summary>
+        public List<MenuInfo> GetMainMenu(bool isPersonal) {
+            if (isPersonal) {
+                var personal = GetMainMenuPersonal();
+                SetDoubleLangMenu(personal);
+                return personal;
+            }
+            var com = GetMainMenuCom();
+            SetSetMenu(com);
+            return com;
         }
 
         #endregion
