@@ -3,14 +3,11 @@ using Client.Common;
 using Client.Common.Base;
 using Client.Common.Transition;
 using Client.Common.ViewModel;
-using Client.Controls.Base;
 using Client.EntityModels;
-using Client.EntityModels.Enums;
 using Client.Service.StaticService;
 using Client.Service.WcfService;
 using Core.ClientService.Client;
 using Core.Model;
-using Lib.Base;
 using Lib.Log;
 using System;
 using System.IO;
@@ -18,6 +15,8 @@ using System.Linq;
 using System.ServiceModel;
 using System.Threading;
 using System.Threading.Tasks;
+using LocalClientService = Client.Service.LocalService.LocalService;
+using TransFileType = Core.Model.FileType;
 
 namespace Client.Modules.LoginV2.ViewModels
 {
