@@ -148,8 +148,8 @@ namespace Client.Modules.LoginV2.ViewModels
         public bool IsBeforePagrah;
 
         /// <summary>
-        /// Created once per view model and never replaced, so after one CancelTranslate every later
-        /// request started from this instance sees a cancelled token.
+        /// Replaced by every HandleTransAction, so a CancelTranslate stops only the translation in
+        /// progress (and its retry).
         /// </summary>
         CancellationTokenSource cancelTokenSource = new CancellationTokenSource();
 
@@ -206,6 +206,7 @@ namespace Client.Modules.LoginV2.ViewModels
             // Split parts are shown counting from 1; ClientManager_Progress later sets this to the
             // zero-based part index plus 1.
             CurrentSplitIndex = 1;
+            cancelTokenSource = new CancellationTokenSource();
             SourcePath = sourcePath;
             TargetPath = _targetPath;
             bool istransagagin = false;
