@@ -99,6 +99,10 @@ namespace Client.Tests
                 Assert.Equal(new[] { "ja", "zh", "en" }, menu.Items.Select(i => i.Header));
                 Assert.Equal(top, Assert.Single(menu.Items, i => i.IsChecked).Header);
             }
+
+            // A user with no saved languages gets no language menu.
+            _service.SaveAccount(Account("wang", true));
+            Assert.Empty(_service.GetFlagMenuInfo());
         }
 
         [Fact]

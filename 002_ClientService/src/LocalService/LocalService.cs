@@ -224,8 +224,12 @@ namespace Client.Service.LocalService {
             //翻牌内数据
             var flags = GetFlagInfos(StaticService.StaticService.Current.CurrentUser.UserName);
 
-            // flags is null when the user has no saved languages, so this throws; des is null if
-            // no entry is flagged as source.
+            // A user with no saved languages gets an empty menu.
+            if (flags == null) {
+                return re;
+            }
+
+            // des is null if no entry is flagged as source.
             var des = flags.FirstOrDefault(T => T.IsSourceLang);
 
             //翻牌右键数据
