@@ -38,7 +38,7 @@ namespace Core.ClientService.Model
         /// <summary>
         /// 目标文件的全路径
         /// </summary>
-        public string TgtFullPath { get; set; } = "1";
+        public string TgtFullPath { get; set; }
 
         /// <summary>
         /// 目标文件查看URL
