@@ -4,12 +4,15 @@ using Client.EntityModels;
 using Client.Modules.LoginV2.ViewModels;
 using Client.Service.StaticService;
 using Core.ClientService.Client;
+using Core.ClientService.Client.Interface;
 using Core.Model;
 using Stubs;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
+using System.ServiceModel;
+using System.Threading;
 using System.Threading.Tasks;
 using Xunit;
 
@@ -202,6 +205,52 @@ namespace Client.Tests
             Assert.Single(names);
             Assert.Null(screen.UIModel);
             Assert.True(screen.IsStartTrans);
+        }
+
+        [Fact]
+        public async Task ACancelOfTheServerAndALanguageWithNoFlagResetTheScreen()
+        {
+            var confirms = new ConcurrentQueue<string>();
+            MessageReceiver.MessageReceive(Shell, "Confirm", arg =>
+            {
+                var (text, ok, closed, _) = ((string, Action, Action, bool))arg;
+                confirms.Enqueue(text);
+                closed();
+            });
+            var names = Listen("UpdateTranslateFileName");
+            var source = Source("g.txt", "Hello");
+
+            foreach (var fault in new Exception[]
+            {
+                new FaultException<TaskCanceledException>(new TaskCanceledException()),
+                new FaultException<SourceLanguageIsWrongException>(new SourceLanguageIsWrongException { DetectedLanguageType = (LanguageType)8 }),
+            })
+            {
+                ClientManager.Service = new FaultingServer { Fault = fault };
+                var screen = Screen();
+                await screen.HandleTransAction(source, source, LanguageType.en, LanguageType.zh);
+                AssertBackToMenu(screen);
+            }
+
+            Assert.Empty(names);
+            Assert.StartsWith(LanguageManager.Lang.StringMsg_CheckTranslateLangResult + "8\r\n", Assert.Single(confirms));
+        }
+
+        /// <summary>
+        /// A server that ends every request with the given fault.
+        /// </summary>
+        private class FaultingServer : ITranslateService
+        {
+            public Exception Fault { get; set; }
+
+            public Task<string> MergeTranslateFileAsync(Guid taskId, bool isCheckLanguage, string sourcePath, string targetDirectory,
+                FileType fileType, LanguageType sourceLanguage, LanguageType targetLanguage, bool isDoubleLang,
+                bool isBeforeParagraph, Core.ClientService.Model.Domain domain, bool isDebug, bool isPreView, int? splitPages,
+                Action<StepInfo<CS_MergeTranslateStep>> progress, Action<double> splitCount,
+                Action<string> splitFileTranslated, CancellationToken token)
+            {
+                return Task.FromException<string>(Fault);
+            }
         }
 
         [Fact]

@@ -4,6 +4,7 @@ using Client.Common.Base;
 using Client.Common.Transition;
 using Client.Common.ViewModel;
 using Client.EntityModels;
+using Client.EntityModels.Menu;
 using Client.Service.StaticService;
 using Client.Service.WcfService;
 using Core.ClientService.Client;
@@ -264,14 +265,13 @@ namespace Client.Modules.LoginV2.ViewModels
 
                         bool isok = false;
                         Log.Info("exception.Detail.DetectedLanguageType.ToString()->" + exception.Detail.DetectedLanguageType.ToString());
-                        // DetectedLang is dereferenced without a null check, so a detected
-                        // language with no matching entry in AllFlags throws inside this handler.
-                        var DetectedLang = CacheService.Current.AllFlags.FirstOrDefault(t => t.LangCode == exception.Detail.DetectedLanguageType.ToString());
+                        // A detected language with no entry in AllFlags is shown by its code.
+                        var DetectedLang = CacheService.Current.AllFlags.FirstOrDefault(t => t.LangCode == exception.Detail.DetectedLanguageType.ToString()) ?? new FlagInfo { LangCode = exception.Detail.DetectedLanguageType.ToString() };
                         Log.Info("DetectedLang.LangCode->" + DetectedLang.LangCode);
                         // The display name is looked up by reflection on a LangUnit property named
                         // "StringFlags_" plus the upper-cased code; a language without such a
-                        // property makes FirstOrDefault return null and GetValue throw.
-                        DetectedLang.Name = typeof(LangUnit).GetProperties().FirstOrDefault(T => T.Name == "StringFlags_" + DetectedLang.LangCode.ToUpper()).GetValue(LanguageManager.Lang).ToString();
+                        // property keeps its code as the name.
+                        DetectedLang.Name = typeof(LangUnit).GetProperties().FirstOrDefault(T => T.Name == "StringFlags_" + DetectedLang.LangCode.ToUpper())?.GetValue(LanguageManager.Lang).ToString() ?? DetectedLang.LangCode;
 
                         MessageBase.Confirm(
                          LanguageManager.Lang.StringMsg_CheckTranslateLangResult + DetectedLang.Name + "\r\n" + LanguageManager.Lang.StringMsg_CheckTranslateLangNot,
@@ -310,6 +310,9 @@ namespace Client.Modules.LoginV2.ViewModels
                     else if (e is FaultException<OperationCanceledException> || e is FaultException<TaskCanceledException>)
                     {
                         Log.Error(e.Message, e);
+                        // The server may cancel while the local token is not cancelled; there is no
+                        // result to complete with.
+                        istransagagin = true;
                         HandleTransFailed();
                     }
                     else
