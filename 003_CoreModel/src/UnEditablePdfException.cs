@@ -1,9 +1,5 @@
 using System;
-using System.Collections.Immutable;
-using System.Diagnostics.CodeAnalysis;
 using System.Runtime.Serialization;
-using static System.Diagnostics.Contracts.Contract;
-using Core.Model;
 
 namespace Core.Model
 {
