@@ -182,8 +182,8 @@ namespace Client.Modules.LoginV2.ViewModels
         /// </summary>
         private RotateDirection RandomDirection()
         {
-            Random ro = new Random();
-            return (RotateDirection)Enum.Parse(typeof(RotateDirection), ro.Next(0, 4).ToString());
+            Random random = new Random();
+            return (RotateDirection)Enum.Parse(typeof(RotateDirection), random.Next(0, 4).ToString());
         }
         public override void LoadedAction()
         {
@@ -210,16 +210,16 @@ namespace Client.Modules.LoginV2.ViewModels
             cancelTokenSource = new CancellationTokenSource();
             SourcePath = sourcePath;
             TargetPath = _targetPath;
-            bool istransagagin = false;
+            bool isTransAgain = false;
             MessageBase.NotifyObject("UpdateTranslateStatus", true);
 
             TranslateProgress = ClientManager_Progress;
             var dir = System.IO.Path.GetDirectoryName(_targetPath);
             Log.Info("ClientManager_Progress!->Start！");
             string targetPath = null;
-            Log.Info($"sourcePath->{sourcePath}\r\nIsPreView->{CacheService.Current.IsPreView.ToString()}\r\nTranslateSelectFileType->" +
-                $"{CacheService.Current.TranslateSelectFileType}\r\nsourceLang->{sourceLang}\r\ntargetLang->{targetLang}\r\ntargetLang->{IsDoubleLang.ToString()}" +
-                $"\r\ntargetLang->{IsBeforePagrah.ToString()}\r\nIsDebug->{CacheService.Current.IsDebug.ToString()}\r\nSplitPages->{CacheService.Current.SplitPages}");
+            Log.Info($"sourcePath->{sourcePath}\r\nIsPreView->{CacheService.Current.IsPreView}\r\nTranslateSelectFileType->" +
+                $"{CacheService.Current.TranslateSelectFileType}\r\nsourceLang->{sourceLang}\r\ntargetLang->{targetLang}\r\ntargetLang->{IsDoubleLang}" +
+                $"\r\ntargetLang->{IsBeforePagrah}\r\nIsDebug->{CacheService.Current.IsDebug}\r\nSplitPages->{CacheService.Current.SplitPages}");
             // The service reports the split count as a double; parsing its string form only works
             // for whole numbers, so a value like 2.5 makes int.Parse throw.
             Action<double> splitCount = (dob) =>
@@ -257,11 +257,11 @@ namespace Client.Modules.LoginV2.ViewModels
                 {
                     // A wrong-source-language fault is not treated as a failure here: the user is
                     // asked whether to retry, and the retry's own completion path calls
-                    // TransComplete, so istransagagin stops the outer call from completing a
+                    // TransComplete, so isTransAgain stops the outer call from completing a
                     // second time with a null path.
                     if (e is FaultException<SourceLanguageIsWrongException> exception)
                     {
-                        istransagagin = true;
+                        isTransAgain = true;
 
                         bool isok = false;
                         Log.Info("exception.Detail.DetectedLanguageType.ToString()->" + exception.Detail.DetectedLanguageType.ToString());
@@ -297,12 +297,12 @@ namespace Client.Modules.LoginV2.ViewModels
                             }
                         }, true);
                     }
-                    else if (e is TimeoutException exception1)
+                    else if (e is TimeoutException)
                     {
                         Log.Info(DateTime.Now.ToString("HH:mm:ss fff ->") + e.Message);
-                        // Setting istransagagin here only suppresses the completion step after the
+                        // Setting isTransAgain here only suppresses the completion step after the
                         // await; the screen has already been reset by HandleTransFailed.
-                        istransagagin = true;
+                        isTransAgain = true;
                         HandleTransFailed();
                         Log.Error(e.Message, e);
                         MessageBase.Info(LanguageManager.Lang.StringError_TranslateTimeOut);
@@ -312,7 +312,7 @@ namespace Client.Modules.LoginV2.ViewModels
                         Log.Error(e.Message, e);
                         // The server may cancel while the local token is not cancelled; there is no
                         // result to complete with.
-                        istransagagin = true;
+                        isTransAgain = true;
                         HandleTransFailed();
                     }
                     else
@@ -327,7 +327,7 @@ namespace Client.Modules.LoginV2.ViewModels
             // Completion needs both checks: the retry path owns completion, and a cancelled
             // request can return without an exception, in which case the cancel handler has
             // already reset the screen.
-            if (!istransagagin)
+            if (!isTransAgain)
             {
                 if (!cancelTokenSource.Token.IsCancellationRequested)
                 {
@@ -343,12 +343,11 @@ namespace Client.Modules.LoginV2.ViewModels
         void TransComplete(string targetPath)
         {
 
-            var f = targetPath;
-            var type = GetFileType(System.IO.Path.GetExtension(f).ToLower());
+            var type = GetFileType(System.IO.Path.GetExtension(targetPath).ToLower());
             MessageBase.NotifyObject("UpdateTranslateStatus", false);
             MessageBase.NotifyObject("UpdateTranslateFileType", type);
             MessageBase.NotifyObject("UpdateTranslatePercent", type.ToString());
-            MessageBase.NotifyObject("UpdateTranslateFileName", f);
+            MessageBase.NotifyObject("UpdateTranslateFileName", targetPath);
             MessageBase.Notify("UpdateLeftWordsCount", "");
             MessageBase.Notify("UpdateFileLibs", "");
             MessageBase.Notify("ToMenuUI", "");
@@ -372,7 +371,7 @@ namespace Client.Modules.LoginV2.ViewModels
         /// Returns null on any handled failure so the caller can tell a failed retry from a
         /// finished one; a language fault raised again here falls into the rethrow branch.
         /// </summary>
-        async Task<string> TransAgain(string sourcePath, LanguageType sourceLang, LanguageType targetLang, Action<StepInfo<CS_MergeTranslateStep>> TranslateProgress, string dir, string targetPath, Action<double> solitCountAction, Action<string> splitFileCompleteAction, CancellationToken token = default)
+        async Task<string> TransAgain(string sourcePath, LanguageType sourceLang, LanguageType targetLang, Action<StepInfo<CS_MergeTranslateStep>> TranslateProgress, string dir, string targetPath, Action<double> splitCountAction, Action<string> splitFileCompleteAction, CancellationToken token = default)
         {
             bool istransok = true;
             targetPath = await this.ExecuteRequestHandleAsync(ClientManager.MergeTranslateFileAsync(
@@ -389,13 +388,13 @@ namespace Client.Modules.LoginV2.ViewModels
                     CacheService.Current.IsPreView,
                     CacheService.Current.SplitPages,
                     TranslateProgress,
-                    solitCountAction,
+                    splitCountAction,
                     splitFileCompleteAction,
                     token),
                     (e) =>
                     {
                         istransok = false;
-                        if (e is TimeoutException exception)
+                        if (e is TimeoutException)
                         {
                             HandleTransFailed();
                             Log.Error(e.Message, e);
@@ -458,15 +457,15 @@ namespace Client.Modules.LoginV2.ViewModels
             }
             // The overall percent is rounded to a whole number for display, e.g. 42.6 becomes
             // "43".
-            var ppp = e.Percent.ToString("F0");
+            var percent = e.Percent.ToString("F0");
             PercentUIModel = new UIPercentModel()
             {
-                Percent = ppp,
+                Percent = percent,
             };
-            CurrentPercent = ppp;
+            CurrentPercent = percent;
 
-            MessageBase.NotifyObject("UpdateTranslatePercent", CurrentPercent.ToString());
-            Log.Info("ClientManager_Progress!->" + (PercentUIModel as UIPercentModel).Percent.ToString());
+            MessageBase.NotifyObject("UpdateTranslatePercent", CurrentPercent);
+            Log.Info("ClientManager_Progress!->" + (PercentUIModel as UIPercentModel).Percent);
         }
 
         bool IsCorner { get; set; }
@@ -474,29 +473,29 @@ namespace Client.Modules.LoginV2.ViewModels
         {
             base.InitAggs();
 
-            MessageReceiver.MessageReceive(this, "UpdateIsCorner", new Action<object>(Arg =>
+            MessageReceiver.MessageReceive(this, "UpdateIsCorner", Arg =>
 
              {
                  // bool.Parse throws unless the message argument's string form is "True" or
                  // "False".
                  IsCorner = bool.Parse(Arg.ToString());
-             }));
+             });
 
 
-                MessageReceiver.MessageReceive(this, "RestartToStopTranslate", new Action<object>(Arg =>
+                MessageReceiver.MessageReceive(this, "RestartToStopTranslate", Arg =>
 
                 {
 
                     HandleTransFailed();
-                }));
+                });
 
-            MessageReceiver.MessageReceive(this, "CancelTranslate", new Action<object>(arg =>
+            MessageReceiver.MessageReceive(this, "CancelTranslate", arg =>
             {
                 // Cancel first so the pending request and the completion check after the await see
                 // the token as cancelled, then reset the screen.
                 cancelTokenSource.Cancel();
                 HandleTransFailed();
-            }));
+            });
         }
         /// <summary>
         /// Maps a lower-cased extension, dot included, to a file type, for example ".docx" to Word.
