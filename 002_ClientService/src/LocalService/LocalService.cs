@@ -11,6 +11,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 
 namespace Client.Service.LocalService {
     /// <summary>
@@ -55,19 +56,17 @@ namespace Client.Service.LocalService {
         /// </summary>
         /// <returns></returns>
         public string GetIPAddress() {
-            var result = string.Empty;
-
-            // Takes the first address whose family name is "InterNetwork", which is IPv4, so IPv6
-            // entries are skipped; DNS failure throws out of this method.
+            // Takes the first IPv4 (InterNetwork) address, so IPv6 entries are skipped; DNS failure
+            // throws out of this method.
             var address =
                 Dns.GetHostEntry(Dns.GetHostName()).AddressList.FirstOrDefault(
-                    add => add.AddressFamily.ToString() == "InterNetwork");
+                    add => add.AddressFamily == AddressFamily.InterNetwork);
             if (address != null) {
                 return address.ToString();
             }
 
             // No IPv4 address gives an empty string here, not null.
-            return result;
+            return string.Empty;
         }
         /// <summary>
         /// 获取保存的账户信息
@@ -76,8 +75,7 @@ namespace Client.Service.LocalService {
         public UserInfo GetAccount(string key) { 
             // Returns the first UserInfo row whose stored key equals the given key; the value part
             // is not examined.
-            var result = STSHelper.FindRecord<string, UserInfo>("UserInfo", (y, k) => key == y); 
-            return result;
+            return STSHelper.FindRecord<string, UserInfo>("UserInfo", (y, k) => key == y);
         }
 
         /// <summary>
@@ -87,8 +85,7 @@ namespace Client.Service.LocalService {
         public UserInfo GetNewlyAccount() {
             // Returns the first stored account with IsRememberPw set, whatever its key, so with
             // several remembered accounts the store's own order decides.
-            var result = STSHelper.FindRecord<string, UserInfo>("UserInfo", (y, k) => k.IsRememberPw);
-            return result;
+            return STSHelper.FindRecord<string, UserInfo>("UserInfo", (y, k) => k.IsRememberPw);
         }
 
         /// <summary>
@@ -96,8 +93,7 @@ namespace Client.Service.LocalService {
         /// </summary>
         /// <returns></returns>
         public UserConfig GetUserConfig(string key) {
-            var result = STSHelper.FindRecord<string, UserConfig>("UserConfig", (y, k) => key==y);
-            return result;
+            return STSHelper.FindRecord<string, UserConfig>("UserConfig", (y, k) => key==y);
         }
         /// <summary>
         /// 保存值
@@ -109,7 +105,7 @@ namespace Client.Service.LocalService {
 
             // The in-memory current user is set even when the store write reports failure, so it
             // can differ from what is on disk.
-            Client.Service.StaticService.StaticService.SetUserInfo(info);
+            StaticService.StaticService.SetUserInfo(info);
 
             return result;
         }
@@ -135,9 +131,7 @@ namespace Client.Service.LocalService {
         /// <returns></returns>
         public bool SaveFlagInfo(string userName, List<FlagInfo> infos) {
             // The whole array is stored as the value under the user name; infos must not be null.
-            var result = STSHelper.SetRows("FlagInfo", userName, infos.ToArray());
-
-            return result;
+            return STSHelper.SetRows("FlagInfo", userName, infos.ToArray());
         }
         /// <summary>
         /// 获取常用语言信息
@@ -153,9 +147,7 @@ namespace Client.Service.LocalService {
                 return null;
             }
 
-            var re = downInfo[0].ToList();
-
-            return re;
+            return downInfo[0].ToList();
         }
 
         #endregion
@@ -165,7 +157,7 @@ namespace Client.Service.LocalService {
         /// 主菜单（集成一次）在个人版和集合版使用的菜单种类不一样
         /// </summary>
         private void SetSetMenu(List<MenuInfo> main) {
-            var seetingitem = new MenuInfo() {
+            var translateReportItem = new MenuInfo() {
                 Header = "翻译报表",
                 ImgUrl = "/Client.Common;component/Images/Menu/translatereport.png",
                 Tag = "translatereport"
@@ -178,7 +170,7 @@ namespace Client.Service.LocalService {
 
             // Throws if main has no "set" entry; its children are replaced, not appended.
             main.FirstOrDefault(T => T.Tag.ToString() == "set").Items
-                = new List<MenuInfo>() { seetingitem, changepwitem };
+                = new List<MenuInfo>() { translateReportItem, changepwitem };
             // The child entries are appended to CurrentMenus, so this must run after a main menu
             // builder has reset that list.
             StaticService.StaticService.Current.CurrentMenus.AddRange(
@@ -216,9 +208,9 @@ namespace Client.Service.LocalService {
         /// <summary>
         /// 获取语种按钮菜单数据
         /// </summary>
-        /// <param name="istraget">false为源语种</param>
-        public List<MenuInfo> GetFlagMenuInfo(bool istraget = false) {
-            List<MenuInfo> re = new List<MenuInfo>();
+        /// <param name="isTarget">false为源语种</param>
+        public List<MenuInfo> GetFlagMenuInfo(bool isTarget = false) {
+            List<MenuInfo> menus = new List<MenuInfo>();
             //清空
             StaticService.StaticService.Current.CurrentMenus = new List<MenuInfoVModel>();
             //翻牌内数据
@@ -226,27 +218,27 @@ namespace Client.Service.LocalService {
 
             // A user with no saved languages gets an empty menu.
             if (flags == null) {
-                return re;
+                return menus;
             }
 
-            // des is null if no entry is flagged as source.
-            var des = flags.FirstOrDefault(T => T.IsSourceLang);
+            // topFlag is null if no entry is flagged as source.
+            var topFlag = flags.FirstOrDefault(T => T.IsSourceLang);
 
             //翻牌右键数据
-            if (istraget) {
-                // With istraget the target-language entry replaces the source one as the top item.
-                des = flags.FirstOrDefault(T => T.IsTargetLang);
+            if (isTarget) {
+                // With isTarget the target-language entry replaces the source one as the top item.
+                topFlag = flags.FirstOrDefault(T => T.IsTargetLang);
             }
 
             var menuitemtop = new MenuInfo {
-                Header = des.LangCode,
-                ImgUrl = des.ImageUrl,
-                Name = des.Name,
+                Header = topFlag.LangCode,
+                ImgUrl = topFlag.ImageUrl,
+                Name = topFlag.Name,
                 IsChecked = false,
                 IsTop = true
             };
 
-            re.Add(menuitemtop);
+            menus.Add(menuitemtop);
 
             //常用语言列表框数据
             menuitemtop.Items = flags.Select(T => new MenuInfo {
@@ -257,16 +249,14 @@ namespace Client.Service.LocalService {
                 IsChecked = T.LangCode == menuitemtop.Header
             }).ToList();
 
-            return re;
+            return menus;
         }
 
         /// <summary>
         /// The list is always empty, so the double-language menu builds no children.
         /// </summary>
         public List<string> GetDoubleLangTitile() {
-            var langinfo = new List<string>();
-
-            return langinfo;
+            return new List<string>();
         }
         /// <summary>
         /// Personal-edition menu; this list order is the display order, not the declaration order.
