@@ -262,11 +262,11 @@ namespace Client.Service.LocalService {
         /// Personal-edition menu; this list order is the display order, not the declaration order.
         /// </summary>
         private List<MenuInfo> GetMainMenuPersonal() {
-            var lang = new MenuInfo() {
+            var sourceLang = new MenuInfo() {
                 Tag = "sourceLang",
                 ImgUrl = $"/Client.Common;component/Images/Old/2.png",
             };
-            var lang2 = new MenuInfo() {
+            var targetLang = new MenuInfo() {
                 Tag = "targetLang",
                 ImgUrl = $"pack://application:,,,/Client.Common;component/Images/Old/2.png",
             };
@@ -274,7 +274,7 @@ namespace Client.Service.LocalService {
                 Tag = "setLang",
                 ImgUrl = $"pack://application:,,,/Client.Common;component/Images/Old/3.png",
             };
-            var setlang2 = new MenuInfo() {
+            var doubleLang = new MenuInfo() {
                 Tag = "doubleLang",
                 ImgUrl = $"pack://application:,,,/Client.Common;component/Images/Old/4.png",
             };
@@ -323,7 +323,7 @@ namespace Client.Service.LocalService {
                 ImgUrl = $"pack://application:,,,/Client.Common;component/Images/Old/1.png",
             };
             var main = new List<MenuInfo>() {
-                 myfile,lang,setlang,lang2,memory,setlang2, openpretrans, opentransed, buy, setting, gotoweb, help, version, hide, exit
+                 myfile,sourceLang,setlang,targetLang,memory,doubleLang, openpretrans, opentransed, buy, setting, gotoweb, help, version, hide, exit
             };
             // Replaces CurrentMenus, so any earlier submenu registrations are lost; call before
             // adding submenus.
